@@ -1,0 +1,14 @@
+namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+using System.Windows.Controls;
+
+public partial class MeasureNearDetailsView : UserControl
+{
+    /// <summary>
+    /// Panel with no code-behind logic.
+    /// </summary>
+    public MeasureNearDetailsView()
+    {
+        InitializeComponent();
+    }
+}

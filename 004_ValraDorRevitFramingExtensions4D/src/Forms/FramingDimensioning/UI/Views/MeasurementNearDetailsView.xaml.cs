@@ -1,0 +1,16 @@
+namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+using System.Windows.Controls;
+using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Properties;
+using System.Windows;
+
+public partial class MeasurementNearDetailsView : UserControl
+{
+    /// <summary>
+    /// Panel with no code-behind logic.
+    /// </summary>
+    public MeasurementNearDetailsView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,16 @@
+namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Properties;
+using System.Windows;
+using System.Windows.Controls;
+
+public partial class SplitDimensionsView : UserControl
+{
+    /// <summary>
+    /// Panel for split dimensions with no code-behind logic.
+    /// </summary>
+    public SplitDimensionsView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,19 @@
+namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
+{
+    /// <summary>
+    /// A tab with images whose tag, name and image location are all given by the caller.
+    /// </summary>
+    public class GenericMouseMoveChangeImageTabProviderBase : MouseMoveChangeImageTabBase
+    {
+        public GenericMouseMoveChangeImageTabProviderBase(string tag, string displayName, string baseImagePath, string baseImageName)
+        {
+            TAG = tag;
+            DisplayName = displayName;
+            BaseImagePath = baseImagePath;
+            BaseImageName = baseImageName;
+
+            // The images are built from the path and name set just above.
+            SetDefaultImages();
+        }
+    }
+}
