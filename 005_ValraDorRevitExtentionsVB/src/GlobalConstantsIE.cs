@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValraDor.GlobalConstants;
 
 namespace ValraDor.Revit.Extentions.VB
 {

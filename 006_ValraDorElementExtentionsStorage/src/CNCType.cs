@@ -32,5 +32,6 @@ public enum CncType
     KnudsonKfsT1420,
     MiTekEhxIN4HornetSaw,
     Arkitech,
-    EasyFrameEzx
+    EasyFrameEzx,
+    HowickPyroEn1090Revit2026
 }

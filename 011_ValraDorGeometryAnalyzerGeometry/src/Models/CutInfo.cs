@@ -1,0 +1,11 @@
+namespace ValraDor.GeometryAnalyzer.Models;
+
+/// <summary>One detected cut of an element.</summary>
+public class CutInfo
+{
+}
+
+/// <summary>One analysed face of an element's solid.</summary>
+public class FaceInfo
+{
+}
