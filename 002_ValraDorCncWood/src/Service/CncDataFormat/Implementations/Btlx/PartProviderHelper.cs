@@ -1,0 +1,23 @@
+using BTLxXml;
+using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
+using ValraDor.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
+
+namespace ValraDor.CncWood.Service.CncDataFormat.Implementations.Btlx
+{
+    public class PartProviderHelper
+    {
+        private int _lastSingleMemberNumber;
+
+        /// <summary>
+        /// The BTLx part of a beam: the next member number and the beam's length and section.
+        /// Throws when there is no beam.
+        /// </summary>
+        public PartType CreateBeamPart(IParsedHost parsedHost, IParsedLayer layer, IParsedBeam beam) => new()
+        {
+            SingleMemberNumber = ++_lastSingleMemberNumber,
+            Length = beam.Length,
+            Width = beam.Width,
+            Height = beam.Height
+        };
+    }
+}
