@@ -2,7 +2,6 @@ using ValraDor.Common.ValueProviders.Interfaces;
 using ValraDor.ElementExtentions;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
 using ValraDor.GeometryAnalyzer.GeometryParsers.BrickParsers;
-using ValraDor.Revit.FramingExtensions4D.LayeredFrame;
 using BTLxXml;
 using System;
 
