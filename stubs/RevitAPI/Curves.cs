@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
         public double Parameter { get; set; }
     }
 
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         public bool IsBound { get; protected set; } = true;
 

@@ -19,7 +19,8 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         PROJECT_NUMBER,
-        ALL_MODEL_MARK
+        ALL_MODEL_MARK,
+        DPART_LAYER_INDEX
     }
 
     public class ElementId : IEquatable<ElementId>
@@ -90,7 +91,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Element
+    public partial class Element
     {
         private readonly List<Parameter> _parameters = new();
 
@@ -112,7 +113,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
     }
 
@@ -129,7 +130,7 @@ namespace Autodesk.Revit.DB
     {
     }
 
-    public class Document
+    public partial class Document
     {
         private readonly List<Element> _elements = new();
         private long _nextId = 1;
@@ -181,7 +182,7 @@ namespace Autodesk.Revit.UI
         Cancelled = 1
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Autodesk.Revit.DB.Document document)
         {
