@@ -15,6 +15,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Classes.Framing.Nogging
 
         private readonly FramingHost _frameHost;
         private readonly TotalFrame _frame;
+        private TwoArrayNoggingsManager _twoArrayManager;
 
         public VerticalFreeNoggingCalculator(FramingHost frameHost,
                                              TotalFrame frame)
