@@ -1,5 +1,4 @@
 using ValraDor.Revit.FramingExtensions4D.Classes.Utils;
-using Prism.Mvvm;
 
 namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Layout;
 

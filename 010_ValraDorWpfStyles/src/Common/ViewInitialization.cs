@@ -1,0 +1,21 @@
+using System.Windows;
+
+namespace ValraDor.Common.UI.ViewInitialization
+{
+    /// <summary>Prepares a dialog window before it is shown (owner, position and the like).</summary>
+    public interface IViewInitializer
+    {
+        void InitializeView(Window view);
+    }
+}
+
+namespace ValraDor.Common.UI.ViewInitialization.ViewInitiliazers
+{
+    /// <summary>Leaves the window as it is.</summary>
+    public class EmptyViewInitializer : IViewInitializer
+    {
+        public void InitializeView(Window view)
+        {
+        }
+    }
+}
