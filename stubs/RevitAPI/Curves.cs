@@ -160,6 +160,7 @@ namespace Autodesk.Revit.DB
         {
             var angle = AngleOf(point);
             while (angle < _startAngle) angle += 2 * Math.PI;
+            while (angle >= _startAngle + 2 * Math.PI) angle -= 2 * Math.PI;
             if (angle <= _endAngle) return angle;
             // Outside the arc: the nearer end.
             var pastEnd = angle - _endAngle;

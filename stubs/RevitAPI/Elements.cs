@@ -104,6 +104,11 @@ namespace Autodesk.Revit.DB
 
         public Parameter LookupParameter(string name) => _parameters.FirstOrDefault(p => p.Definition.Name == name);
 
+        public GeometryElement get_Geometry(Options options) => GeometryStandIn;
+
+        /// <summary>Stand-in only: the element's geometry, as Revit would compute it from the model.</summary>
+        public GeometryElement GeometryStandIn { get; set; } = new();
+
         /// <summary>Stand-in only: gives the element a parameter, as a loaded model would have it.</summary>
         public Parameter AddParameter(Parameter parameter)
         {

@@ -1,16 +1,12 @@
 using ValraDor.CncWood.ExporterConfiguration;
-using ValraDor.CncWood.ExporterConfiguration.CncDataFormarExportConfigurations.WUP;
 using ValraDor.CncWood.Service.CncDataFormat;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
 using ValraDor.CollectionExtensions;
 using ValraDor.ElementExtentions;
-using ValraDor.ElementUtils;
 using ValraDor.Geometry;
 using ValraDor.Geometry.Extensions;
 using ValraDor.Geometry.Models;
 using ValraDor.GeometryAnalyzer.Analyzers;
-using ValraDor.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
-using ValraDor.GeometryAnalyzer.Utils;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using ValraDor.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame;
 using ValraDor.Utilities;

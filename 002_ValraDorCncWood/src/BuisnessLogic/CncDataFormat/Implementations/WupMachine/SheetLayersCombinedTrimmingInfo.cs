@@ -5,17 +5,10 @@ using Autodesk.Revit.DB;
 using ValraDor.CncWood.ExporterConfiguration;
 using ValraDor.CncWood.Service.CncDataFormat;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
-using ValraDor.CncWood.Wup.Wup;
-using ValraDor.CncWood.Wup.Wup.Programs.Cnc;
 using ValraDor.Geometry.Extensions;
 using ValraDor.GeometryAnalyzer.GeometryParsers.PartParsers;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
-using ValraDor.Revit.UnitUtilities;
-using ValraDor.Repository;
 using ValraDor.Utilities;
-using ValraDor.Utilities.Extensions;
-using Prism.Commands;
-using ValraDor.ElementUtils;
 
 namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine
 {
@@ -159,7 +152,7 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                 // A stored depth of zero counts as unset, so the getter then sums the thicknesses
                 // of all paneling layers, e.g. 12 and 15 give 27. Setting Depth back to 0 brings
                 // back the summed value.
-                if (!_depth.IsDoubleEqual(0))
+                if (!_depth.IsDoublesEqual(0))
                 {
                     return _depth;
                 }

@@ -1,9 +1,7 @@
 using ValraDor.CncWood.ExporterConfiguration;
 using ValraDor.CncWood.Service.CncDataFormat;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
-using ValraDor.CncWood.Utils;
 using ValraDor.CollectionExtensions;
-using ValraDor.ElementUtils;
 using ValraDor.Geometry;
 using ValraDor.Geometry.Comparers;
 using ValraDor.Geometry.Extensions;
@@ -11,12 +9,9 @@ using ValraDor.Geometry.Models;
 using ValraDor.GeometryAnalyzer.Enums;
 using ValraDor.GeometryAnalyzer.GeometryParsers.CutParsing.CutTypes;
 using ValraDor.GeometryAnalyzer.GeometryParsers.PartParsers;
-using ValraDor.GeometryAnalyzer.ValueObjects;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
-using ValraDor.Revit.FramingExtensions4D.Classes.Profile;
 using ValraDor.Revit.UnitUtilities;
 using ValraDor.Utilities;
-using ValraDor.Utilities.Extensions;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using System;
@@ -774,14 +769,12 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                             {
                                 for (int nextLayerIndex = startFromLayerIndex + 1; nextLayerIndex < layersTrimCurves.Count; nextLayerIndex++)
                                 {
-                                    // The loop index nextLayerIndex is never used. Every pass
-                                    // reads the layer directly after the start layer.
-                                    foreach (List<Curve> nextLayerTrimCurveSet in layersTrimCurves[startFromLayerIndex + 1].ContourCurves[sheetingTrimmingConfigItem.Position])
+                                    foreach (List<Curve> nextLayerTrimCurveSet in layersTrimCurves[nextLayerIndex].ContourCurves[sheetingTrimmingConfigItem.Position])
                                     {
                                         if (nextLayerTrimCurveSet.IsEmpty()) continue;
-                                        SheetingTrimmingConfigItem nextLawereConfigItem = layersTrimCurves[startFromLayerIndex + 1].LayerConfiguration.AdvancedConfig.SheathingTrimmingSettings.GetConfigurationByLayerIndex(
-                                            layersTrimCurves[startFromLayerIndex + 1].LayerType,
-                                            layersTrimCurves[startFromLayerIndex + 1].PanelingLayer.FirstLayer().SheathinIndexFromCore)
+                                        SheetingTrimmingConfigItem nextLawereConfigItem = layersTrimCurves[nextLayerIndex].LayerConfiguration.AdvancedConfig.SheathingTrimmingSettings.GetConfigurationByLayerIndex(
+                                            layersTrimCurves[nextLayerIndex].LayerType,
+                                            layersTrimCurves[nextLayerIndex].PanelingLayer.FirstLayer().SheathinIndexFromCore)
                                             .GetConfigItem(sheetingTrimmingConfigItem.Position);
                                         // Combining stops when the next layer neither combines nor
                                         // has an equal configuration item.
@@ -790,8 +783,8 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                                         {
                                             if (drill.Axis.IsOnCurve(((Arc)trimNextCurve).Center, 0.001))
                                             {
-                                                curveAndLayers.Layers.Add(layersTrimCurves[startFromLayerIndex + 1].Layer);
-                                                curveAndLayers.PanelingLayers.Add(layersTrimCurves[startFromLayerIndex + 1].PanelingLayer);
+                                                curveAndLayers.Layers.Add(layersTrimCurves[nextLayerIndex].Layer);
+                                                curveAndLayers.PanelingLayers.Add(layersTrimCurves[nextLayerIndex].PanelingLayer);
                                                 curveAndLayers.CombinedCurves.Add(trimNextCurve);
                                             }
                                         }
@@ -801,7 +794,7 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                                             // Curves matched in the next layer are removed from
                                             // its contour sets. That layer therefore does not emit
                                             // them again when it is processed later.
-                                            layersTrimCurves[startFromLayerIndex + 1].ContourCurves[sheetingTrimmingConfigItem.Position].ForEach(set =>
+                                            layersTrimCurves[nextLayerIndex].ContourCurves[sheetingTrimmingConfigItem.Position].ForEach(set =>
                                                 set.RemoveAll(x =>
                                                     curveAndLayers.CombinedCurves.Any(c => CurveExtensions.AreEqualInAnyDirection(c, x, 0.0001))));
                                         }
@@ -878,12 +871,12 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                     {
                         for (int nextLayerIndex = startFromLayerIndex + 1; nextLayerIndex < layersTrimCurves.Count; nextLayerIndex++)
                         {
-                            foreach (List<Curve> nextLayerTrimCurveSet in layersTrimCurves[startFromLayerIndex + 1].ContourCurves[sheetingTrimmingConfigItem.Position])
+                            foreach (List<Curve> nextLayerTrimCurveSet in layersTrimCurves[nextLayerIndex].ContourCurves[sheetingTrimmingConfigItem.Position])
                             {
                                 if (nextLayerTrimCurveSet.IsEmpty()) continue;
-                                SheetingTrimmingConfigItem nextLawereConfigItem = layersTrimCurves[startFromLayerIndex + 1].LayerConfiguration.AdvancedConfig.SheathingTrimmingSettings.GetConfigurationByLayerIndex(
-                                    layersTrimCurves[startFromLayerIndex + 1].LayerType,
-                                    layersTrimCurves[startFromLayerIndex + 1].PanelingLayer.FirstLayer().SheathinIndexFromCore)
+                                SheetingTrimmingConfigItem nextLawereConfigItem = layersTrimCurves[nextLayerIndex].LayerConfiguration.AdvancedConfig.SheathingTrimmingSettings.GetConfigurationByLayerIndex(
+                                    layersTrimCurves[nextLayerIndex].LayerType,
+                                    layersTrimCurves[nextLayerIndex].PanelingLayer.FirstLayer().SheathinIndexFromCore)
                                     .GetConfigItem(sheetingTrimmingConfigItem.Position);
                                 if (!nextLawereConfigItem.CombineTrimmingBetweenLayers && !sheetingTrimmingConfigItem.AreConfigItemEqual(nextLawereConfigItem)) break;
                                 foreach (Curve trimNextCurve in nextLayerTrimCurveSet)
@@ -892,15 +885,15 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                                     // projection.
                                     if (trimCurvePlnaed.AreEqualInAnyDirection(layerPlane.Project(trimNextCurve.Clone()), 0.0001))
                                     {
-                                        curveAndLayers.Layers.Add(layersTrimCurves[startFromLayerIndex + 1].Layer);
-                                        curveAndLayers.PanelingLayers.Add(layersTrimCurves[startFromLayerIndex + 1].PanelingLayer);
+                                        curveAndLayers.Layers.Add(layersTrimCurves[nextLayerIndex].Layer);
+                                        curveAndLayers.PanelingLayers.Add(layersTrimCurves[nextLayerIndex].PanelingLayer);
                                         curveAndLayers.CombinedCurves.Add(trimNextCurve);
                                     }
                                 }
 
                                 if (!curveAndLayers.CombinedCurves.IsNullOrEmptyIList())
                                 {
-                                    layersTrimCurves[startFromLayerIndex + 1].ContourCurves[sheetingTrimmingConfigItem.Position].ForEach(set =>
+                                    layersTrimCurves[nextLayerIndex].ContourCurves[sheetingTrimmingConfigItem.Position].ForEach(set =>
                                         set.RemoveAll(x =>
                                             curveAndLayers.CombinedCurves.Any(c => CurveExtensions.AreEqualInAnyDirection(c, x, 0.0001))));
                                 }

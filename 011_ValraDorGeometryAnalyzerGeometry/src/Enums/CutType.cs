@@ -1,0 +1,7 @@
+namespace ValraDor.GeometryAnalyzer.Enums;
+
+public enum CutType
+{
+    Unknown,
+    Drill
+}
