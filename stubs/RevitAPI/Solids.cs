@@ -1,6 +1,6 @@
-// Stand-in for the solid geometry of the Revit API (Solid, faces, edges)
-// type: Revit is the host program and is not rebuilt. The geometry is plain data that a test or the
-// example fills; an edge gives back its real curve.
+// Stand-in for the solid geometry of the Revit API (Solid, faces, edges): Revit is the host program
+// and is not rebuilt. The geometry is plain data that a test or the example fills; an edge gives back
+// its real curve.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
