@@ -1,6 +1,11 @@
-namespace ValraDor.CncWood.Service.Frame;
+using Autodesk.Revit.DB;
 
-/// <summary>A frame sent to a CNC machine.</summary>
-public interface ICncFrame
+namespace ValraDor.CncWood.Service.Frame
 {
+    /// <summary>A frame sent to a CNC machine.</summary>
+    public interface ICncFrame
+    {
+        /// <summary>The wall or floor that hosts the frame.</summary>
+        Element GetHostElement();
+    }
 }
