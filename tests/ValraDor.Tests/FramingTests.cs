@@ -25,6 +25,7 @@ using ValraDor.Revit.FramingExtensions4D.Classes.Framing.Update.TopBottomPlates.
 using ValraDor.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Model;
 using ValraDor.Revit.FramingExtensions4D.Classes.Mark;
 using ValraDor.Revit.FramingExtensions4D.Classes.Utils;
+using ValraDor.Geometry.Models;
 using Xunit;
 
 namespace ValraDor.Tests;
@@ -61,7 +62,7 @@ public class FramingTests
     {
         var doc = new Document();
         var wall = doc.Add(new HostObject());
-        var host = new FramingHost(wall, wall, new FrameVectors { BottomToTop = XYZ.BasisZ });
+        var host = new FramingHost(wall, wall, new FrameVectors(XYZ.BasisX, XYZ.BasisZ));
         TotalFrame Frame(double x)
         {
             var frame = new TotalFrame(host);
@@ -135,7 +136,7 @@ public class FramingTests
             new CompoundStructureLayer { Width = 0.1 }, new CompoundStructureLayer { Width = 0.5 }, new CompoundStructureLayer { Width = 0.05 }
         }));
         var wall = doc.Add(new HostObject { TypeId = wallType.Id });
-        var fv = new FrameVectors { BottomToTop = XYZ.BasisZ };
+        var fv = new FrameVectors(XYZ.BasisX, XYZ.BasisZ);
         Part Part(string layerIndex)
         {
             var part = doc.Add(new Part());

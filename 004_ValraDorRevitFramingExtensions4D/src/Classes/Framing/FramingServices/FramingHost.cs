@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using ValraDor.Geometry.Models;
 
 namespace ValraDor.Revit.FramingExtensions4D.Classes.Framing.FramingServices
 {
@@ -25,13 +26,5 @@ namespace ValraDor.Revit.FramingExtensions4D.Classes.Framing.FramingServices
         public FrameVectors Fv { get; }
 
         public Document Document => DirectFrameHost.Document;
-    }
-
-    /// <summary>
-    /// The directions of a frame.
-    /// </summary>
-    public class FrameVectors
-    {
-        public XYZ BottomToTop { get; set; }
     }
 }
