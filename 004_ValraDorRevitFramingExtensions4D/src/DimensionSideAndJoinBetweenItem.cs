@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using ElementExtentions;
 
 namespace ValraDor.Revit.FramingExtensions4D
 {

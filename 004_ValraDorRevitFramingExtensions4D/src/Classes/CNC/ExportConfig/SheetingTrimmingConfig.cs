@@ -5,6 +5,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 /// <summary>The trimming settings of the sheathing layers it is valid for; lengths in feet.</summary>
 public class SheetingTrimmingConfig
 {
+    public string Uid { get; set; } = System.Guid.NewGuid().ToString();
     public SheathingLayersSelection ValidForLayers { get; set; } = new SheathingLayersSelection();
     public List<SheetingTrimmingConfigItem> Items { get; set; } = new List<SheetingTrimmingConfigItem>();
 
@@ -37,4 +38,7 @@ public class SheathingLayersSelection
         LayerType.Interior => InteriorLayers.Contains(sheathingIndexFromCore),
         _ => false
     };
+
+    /// <summary>Makes the selection apply to the other side: the exterior layers become the interior ones and back.</summary>
+    public void InverseUtilizedLayers() => (ExteriorLayers, InteriorLayers) = (InteriorLayers, ExteriorLayers);
 }

@@ -2,7 +2,6 @@
 
 namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
 
-using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Properties;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
 
-using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Properties;
 using System.Windows.Controls;
 using System.Windows;
 

@@ -1,7 +1,6 @@
 namespace ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
 
 using System.Windows.Controls;
-using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Properties;
 using System.Windows;
 
 public partial class MeasurementNearDetailsView : UserControl

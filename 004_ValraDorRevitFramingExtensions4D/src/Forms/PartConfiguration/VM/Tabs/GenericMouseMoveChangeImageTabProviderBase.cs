@@ -5,12 +5,12 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
     /// </summary>
     public class GenericMouseMoveChangeImageTabProviderBase : MouseMoveChangeImageTabBase
     {
-        public GenericMouseMoveChangeImageTabProviderBase(string tag, string displayName, string baseImagePath, string baseImageName)
+        public GenericMouseMoveChangeImageTabProviderBase(string key, string displayName, string imagesBasePath, string imagesBaseName)
         {
-            TAG = tag;
+            TAG = key;
             DisplayName = displayName;
-            BaseImagePath = baseImagePath;
-            BaseImageName = baseImageName;
+            BaseImagePath = imagesBasePath;
+            BaseImageName = imagesBaseName;
 
             // The images are built from the path and name set just above.
             SetDefaultImages();

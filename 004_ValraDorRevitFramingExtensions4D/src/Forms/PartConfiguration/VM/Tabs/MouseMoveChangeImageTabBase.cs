@@ -1,5 +1,4 @@
 using ValraDor.CommonControls.UI.TreeConfiguration.Classes;
-using ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.View;
 using ValraDor.Wpf.Extensions.Base;
 using System;
 using System.Windows.Input;

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using ValraDor.Common.Model;
 using ValraDor.CommonControls.UI.DisplayModel;
 using ValraDor.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
