@@ -150,17 +150,19 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
             ConfigurationRenamed?.Invoke(this, new ConfigurationEventArgs(config.GUID, name));
         }
 
-        /// <summary>The last configuration is kept.</summary>
+        /// <summary>The last configuration is kept; one never saved is only taken off the list.</summary>
         private void Delete()
         {
             T config = CurrentConfig;
             if (cbConfigs.Items.Count < 2)
                 return;
 
-            if (config.GUID != null)
-                Repository.Delete(config.GUID);
             cbConfigs.Items.Remove(config);
             cbConfigs.SelectedIndex = 0;
+            if (config.GUID == null)
+                return;
+
+            Repository.Delete(config.GUID);
             ConfigurationDeleted?.Invoke(this, new ConfigurationEventArgs(config.GUID, config.ConfigurationName));
         }
     }
