@@ -40,7 +40,7 @@ public class TreeTests
         Assert.Equal(new[] { true, true, true, true, true, false, false, true, false, false }, tree.TreeNodes.Select(x => x.IsVisible));
         Assert.EndsWith(@"NonSheathingParts\ImagesFloorWood\Tree\floor paneling dimensions.png", tree.TreeNodes[0].ImageResourceName);
         Assert.EndsWith(@"NonSheathingParts\ImagesFloorWood\Tabs\SheatingDimensions\SheathingDimensionsTree_Tab1_2D.png", ((MouseMoveChangeImageTabBase)tree.TreeNodes[0].TabsProvider[0]).TabInnerImage);
-        Assert.Same(config.SplitSettings, tree.TreeNodes[1].TabsProvider[1].GetType().GetProperty("Data").GetValue(tree.TreeNodes[1].TabsProvider[1]));
+        Assert.Same(config.SplitSettings, ((MouseMoveChangeImageTabBase)tree.TreeNodes[1].TabsProvider[1]).Data);
         Assert.NotNull(config.SplitSettings.SplitS);
         Assert.Equal("globalCaptionOuterCorner", config.LConnectionSettings.OuterCorner.Caption);
         Assert.False(tree.TreeNodes[7].TabsProvider[0].IsVisible);
