@@ -1,10 +1,11 @@
 using Autodesk.Revit.DB.Structure;
+using ValraDor.Revit.FramingExtensions4D;
 
 namespace ValraDor.CncWood
 {
-    /// <summary>The running tool's state: the material it frames with, set when the tool starts.</summary>
+    /// <summary>The running tool's state: the material it frames with, as the tool set it when it started.</summary>
     public static class Core
     {
-        public static StructuralMaterialType Material { get; set; } = StructuralMaterialType.Wood;
+        public static StructuralMaterialType Material => GLOBAL_STATE.MATERIAL;
     }
 }
