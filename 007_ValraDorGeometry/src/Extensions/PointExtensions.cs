@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using ValraDor.Geometry.Comparers;
 
 namespace ValraDor.Geometry.Extensions;
 
@@ -10,15 +11,8 @@ public static class PointExtensions
     public static Line NewLine(XYZ start, XYZ end, bool bound) => bound ? Line.CreateBound(start, end) : Line.CreateUnbound(start, end - start);
 
     /// <summary>The points with repeats (within the tolerance) left out.</summary>
-    public static List<XYZ> GetDistinctPoints(this List<XYZ> points)
-    {
-        var distinct = new List<XYZ>();
-        foreach (var point in points.Where(p => !distinct.Any(d => d.IsAlmostEqualTo(p, CurveUtils.PointTolerance))))
-        {
-            distinct.Add(point);
-        }
-        return distinct;
-    }
+    public static List<XYZ> GetDistinctPoints(this List<XYZ> points) =>
+        points.Distinct(new XYZEqualityComparer(CurveUtils.PointTolerance)).ToList();
 
     /// <summary>The average of the points.</summary>
     public static XYZ GetMiddlePoint(this List<XYZ> points) => points.Aggregate(XYZ.Zero, (sum, p) => sum + p) / points.Count;

@@ -7,7 +7,7 @@ namespace ValraDor.CollectionExtensions
     public static class EnumerableExtensions
     {
         /// <summary>True for a list that holds at least one item; false for null.</summary>
-        public static bool IsNotNullOrEmptyIList(this IList list) => list != null && list.Count > 0;
+        public static bool IsNotNullOrEmptyIList(this IList list) => !Utilities.CollectionUtils.IsNullOrEmptyIList(list);
 
         /// <summary>True for a sequence that holds at least one item; false for null.</summary>
         public static bool IsNotEmpty<T>(this IEnumerable<T> items) => items != null && items.Any();
