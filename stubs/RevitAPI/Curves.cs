@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
 
         public abstract Curve Clone();
         public abstract Curve CreateReversed();
-        public abstract Curve CreateTransformed(Transform transform);
 
         public double Length => Math.Abs(GetEndParameter(1) - GetEndParameter(0)) * ParameterScale;
         public double ApproximateLength => Length;
@@ -96,10 +95,6 @@ namespace Autodesk.Revit.DB
         public override Curve Clone() => new Line { Origin = Origin, Direction = Direction, _length = _length, IsBound = IsBound };
 
         public override Curve CreateReversed() => CreateBound(GetEndPoint(1), GetEndPoint(0));
-
-        public override Curve CreateTransformed(Transform transform) => IsBound
-            ? CreateBound(transform.OfPoint(GetEndPoint(0)), transform.OfPoint(GetEndPoint(1)))
-            : CreateUnbound(transform.OfPoint(Origin), transform.OfVector(Direction));
     }
 
     /// <summary>A circular arc, always counter-clockwise about its Normal from the start to the end angle.</summary>
@@ -116,9 +111,6 @@ namespace Autodesk.Revit.DB
 
         public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis) =>
             new() { Center = center, Radius = radius, _startAngle = startAngle, _endAngle = endAngle, XDirection = xAxis.Normalize(), YDirection = yAxis.Normalize() };
-
-        public static Arc Create(Plane plane, double radius, double startAngle, double endAngle) =>
-            Create(plane.Origin, radius, startAngle, endAngle, plane.XVec, plane.YVec);
 
         /// <summary>The arc from end0 through pointOnArc to end1.</summary>
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)
@@ -172,43 +164,13 @@ namespace Autodesk.Revit.DB
 
         /// <summary>Same centre and radius, travelled the other way: the normal flips.</summary>
         public override Curve CreateReversed() => Create(Center, Radius, -_endAngle, -_startAngle, XDirection, YDirection.Negate());
-
-        public override Curve CreateTransformed(Transform transform) =>
-            Create(transform.OfPoint(Center), Radius, _startAngle, _endAngle, transform.OfVector(XDirection), transform.OfVector(YDirection));
     }
 
     public class Plane : GeometryObject
     {
         public XYZ Origin { get; private set; }
         public XYZ Normal { get; private set; }
-        public XYZ XVec { get; private set; }
-        public XYZ YVec { get; private set; }
 
-        public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin)
-        {
-            normal = normal.Normalize();
-            var helper = Math.Abs(normal.Z) < 0.9 ? XYZ.BasisZ : XYZ.BasisX;
-            var xVec = helper.CrossProduct(normal).Normalize();
-            return new Plane { Origin = origin, Normal = normal, XVec = xVec, YVec = normal.CrossProduct(xVec) };
-        }
-
-        public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY) => new()
-        {
-            Origin = origin,
-            XVec = basisX.Normalize(),
-            YVec = basisY.Normalize(),
-            Normal = basisX.CrossProduct(basisY).Normalize()
-        };
-
-        public static Plane CreateByThreePoints(XYZ point1, XYZ point2, XYZ point3) =>
-            CreateByNormalAndOrigin((point2 - point1).CrossProduct(point3 - point1), point1);
-
-        /// <summary>Projects the point onto the plane: its UV in the plane's basis and its distance.</summary>
-        public void Project(XYZ point, out UV uv, out double distance)
-        {
-            var d = point - Origin;
-            uv = new UV(d.DotProduct(XVec), d.DotProduct(YVec));
-            distance = Math.Abs(d.DotProduct(Normal));
-        }
+        public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin) => new() { Origin = origin, Normal = normal.Normalize() };
     }
 }

@@ -35,7 +35,6 @@ namespace Autodesk.Revit.DB
         public static ElementId InvalidElementId => new(-1);
 
         public long Value { get; }
-        public int IntegerValue => (int)Value;
 
         public bool Equals(ElementId other) => other is not null && other.Value == Value;
         public override bool Equals(object obj) => Equals(obj as ElementId);
@@ -67,12 +66,9 @@ namespace Autodesk.Revit.DB
         public StorageType StorageType { get; }
         public BuiltInParameter BuiltInParameter { get; }
         public bool IsReadOnly { get; set; }
-        public bool HasValue => _value != null;
 
         public string AsString() => _value as string;
         public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
-        public int AsInteger() => _value is int i ? i : 0;
-        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
         public string AsValueString() => _value?.ToString();
 
         public bool Set(string value) => SetValue(value);
@@ -148,7 +144,6 @@ namespace Autodesk.Revit.DB
         public ApplicationServices.Application Application { get; } = new();
         public ProjectInfo ProjectInformation { get; }
         public string Title { get; set; } = "";
-        public string PathName { get; set; } = "";
 
         public Element GetElement(ElementId id) => _elements.FirstOrDefault(e => e.Id == id);
         public Element GetElement(string uniqueId) => _elements.FirstOrDefault(e => e.UniqueId == uniqueId);

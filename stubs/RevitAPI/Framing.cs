@@ -124,7 +124,6 @@ namespace Autodesk.Revit.DB
 
     public class WallType : HostObjAttributes
     {
-        /// <summary>Read-only in Revit; settable here so that a test can make a curtain wall type.</summary>
         public WallKind Kind { get; set; }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for Autodesk.Revit.DB.XYZ, UV and Transform of the Revit API (the host program, not rebuilt).
+// Stand-in for Autodesk.Revit.DB.XYZ of the Revit API (the host program, not rebuilt).
 // The vector arithmetic is computed for real, because the add-in's results depend on it.
 using System;
 using System.Globalization;
@@ -37,17 +37,14 @@ namespace Autodesk.Revit.DB
         public static XYZ operator /(XYZ a, double d) => a.Divide(d);
 
         public XYZ Add(XYZ other) => this + other;
-        public XYZ Subtract(XYZ other) => this - other;
         public XYZ Multiply(double d) => new(X * d, Y * d, Z * d);
         public XYZ Divide(double d) => new(X / d, Y / d, Z / d);
         public XYZ Negate() => new(-X, -Y, -Z);
         public double DotProduct(XYZ o) => X * o.X + Y * o.Y + Z * o.Z;
         public XYZ CrossProduct(XYZ o) => new(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
-        public double TripleProduct(XYZ middle, XYZ right) => DotProduct(middle.CrossProduct(right));
         public double GetLength() => Math.Sqrt(DotProduct(this));
         public double DistanceTo(XYZ o) => (this - o).GetLength();
         public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < Tolerance;
 
         public XYZ Normalize()
         {
@@ -66,55 +63,5 @@ namespace Autodesk.Revit.DB
         public bool IsAlmostEqualTo(XYZ o, double tolerance) => o != null && DistanceTo(o) <= tolerance;
 
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9}, {2:F9})", X, Y, Z);
-    }
-
-    public class UV
-    {
-        public UV(double u, double v)
-        {
-            U = u;
-            V = v;
-        }
-
-        public double U { get; }
-        public double V { get; }
-    }
-
-    /// <summary>A rigid transform: origin and three basis vectors.</summary>
-    public class Transform
-    {
-        public XYZ Origin { get; set; } = XYZ.Zero;
-        public XYZ BasisX { get; set; } = XYZ.BasisX;
-        public XYZ BasisY { get; set; } = XYZ.BasisY;
-        public XYZ BasisZ { get; set; } = XYZ.BasisZ;
-
-        public static Transform Identity => new();
-
-        public static Transform CreateTranslation(XYZ vector) => new() { Origin = vector };
-
-        public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
-        public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
-
-        /// <summary>Inverse of an orthonormal transform.</summary>
-        public Transform Inverse
-        {
-            get
-            {
-                var x = new XYZ(BasisX.X, BasisY.X, BasisZ.X);
-                var y = new XYZ(BasisX.Y, BasisY.Y, BasisZ.Y);
-                var z = new XYZ(BasisX.Z, BasisY.Z, BasisZ.Z);
-                var inverse = new Transform { BasisX = x, BasisY = y, BasisZ = z };
-                inverse.Origin = inverse.OfVector(Origin).Negate();
-                return inverse;
-            }
-        }
-
-        public Transform Multiply(Transform right) => new()
-        {
-            Origin = OfPoint(right.Origin),
-            BasisX = OfVector(right.BasisX),
-            BasisY = OfVector(right.BasisY),
-            BasisZ = OfVector(right.BasisZ)
-        };
     }
 }
