@@ -8,14 +8,3 @@ namespace ValraDor.Common.UI.ViewInitialization
         void InitializeView(Window view);
     }
 }
-
-namespace ValraDor.Common.UI.ViewInitialization.ViewInitiliazers
-{
-    /// <summary>Leaves the window as it is.</summary>
-    public class EmptyViewInitializer : IViewInitializer
-    {
-        public void InitializeView(Window view)
-        {
-        }
-    }
-}

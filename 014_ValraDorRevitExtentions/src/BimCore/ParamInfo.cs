@@ -26,12 +26,3 @@ namespace ValraDor.BimCore.Models.Parameters
         public bool IsReadOnly { get; set; }
     }
 }
-
-namespace ValraDor.BimCore.Enums
-{
-    /// <summary>Where a parameter's value comes from.</summary>
-    public enum ParameterSource
-    {
-        CalculatedObject
-    }
-}

@@ -46,26 +46,3 @@ namespace ValraDor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
         }
     }
 }
-
-namespace ValraDor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings
-{
-    /// <summary>The rules of one nogging block; blocks are counted from 0.</summary>
-    public class NoggingBlockVm : RuleParameterExtendedProviderBase
-    {
-        public int Index { get; set; }
-
-        /// <summary>" 2", " 3", ... for the blocks after the first; the first block gets none.</summary>
-        public string GetIndexString() => Index > 0 ? " " + (Index + 1) : "";
-    }
-}
-
-namespace ValraDor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Openings
-{
-    /// <summary>
-    /// Opening rules shown on two tabs; a parameter's value may hold the rule pages of the second tab.
-    /// </summary>
-    public class DoubleTabOpeningRuleParameterProviderBase : RuleParameterExtendedProviderBase
-    {
-        public ObservableCollectionEx<Forms.RP.RuleParameterExtended> RuleParameters { get; set; } = new ObservableCollectionEx<Forms.RP.RuleParameterExtended>();
-    }
-}

@@ -1,0 +1,7 @@
+// Preload markers: constructing one forces its library to load (see ValraDor.Wpf.Preload.Preloader).
+namespace ValraDor.Wpf.Controls
+{
+    public class Preload
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ValraDor.BimCore.Enums
+{
+    /// <summary>Where a parameter's value comes from.</summary>
+    public enum ParameterSource
+    {
+        CalculatedObject
+    }
+}
