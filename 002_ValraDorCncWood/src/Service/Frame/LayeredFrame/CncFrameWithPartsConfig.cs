@@ -1,3 +1,4 @@
+using Ac.Revit.Framing4D.UI.ViewModels.FrameHostTypes;
 using ValraDor.CncWood.ExporterConfiguration;
 using ValraDor.Revit.FramingExtensions4D.Classes;
 using ValraDor.Revit.FramingExtensions4D.Classes.Selection;

@@ -7,6 +7,7 @@ using ValraDor.Geometry;
 using ValraDor.Geometry.Extensions;
 using ValraDor.Geometry.Models;
 using ValraDor.GeometryAnalyzer.Analyzers;
+using ValraDor.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using ValraDor.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame;
 using ValraDor.Utilities;

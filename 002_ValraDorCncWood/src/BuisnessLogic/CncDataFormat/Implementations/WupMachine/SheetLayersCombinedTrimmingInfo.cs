@@ -8,6 +8,7 @@ using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
 using ValraDor.Geometry.Extensions;
 using ValraDor.GeometryAnalyzer.GeometryParsers.PartParsers;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+using ValraDor.Revit.UnitUtilities;
 using ValraDor.Utilities;
 
 namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine
