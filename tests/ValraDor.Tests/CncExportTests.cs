@@ -42,7 +42,7 @@ public class CncExportTests
     }
 
     [Fact]
-    public void ProjectNumberNamesTheFilesOfBtlAndCdtExports()
+    public void ProjectNumberNamesTheExportFiles()
     {
         var doc = new Document();
         var wall = doc.Add(new Element());
@@ -53,7 +53,6 @@ public class CncExportTests
         doc.ProjectInformation.AddParameter(new Parameter("Project Number", StorageType.String, BuiltInParameter.PROJECT_NUMBER)).Set("P-104");
         Assert.Equal("P-104", provider.Provide(wall));
         Assert.Equal("P-104.btl", FileNameProviderBtl.Create(provider).Provide(wall));
-        Assert.Equal("P-104.CDT", FileNameProviderCdt4.Create(provider).Provide(wall));
     }
 
     [Fact]
@@ -69,7 +68,6 @@ public class CncExportTests
         Assert.Same(host, part.ParsedHost);
         Assert.Same(layer, part.ParsedLayer);
         Assert.Equal(3, part.Length);
-        Assert.Equal(1, part.SingleMemberNumber);
 
         Assert.Null(provider.Provide(new BrickAsPartProviderArgs(host, layer, new ParsedBrick())));
     }

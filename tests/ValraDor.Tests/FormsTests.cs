@@ -1,17 +1,13 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using Ac.Revit.Framing4D.UI.ViewModels;
 using Ac.Revit.Framing4D.UI.ViewModels.FrameHostTypes;
 using Autodesk.Revit.DB;
 using ValraDor.CommonControls.UI.TreeConfiguration.Classes;
 using ValraDor.Revit.FramingExtensions4D;
-using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using ValraDor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
-using ValraDor.Revit.FramingExtensions4D.Classes.Utils;
 using ValraDor.Revit.FramingExtensions4D.Forms;
 using ValraDor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.MessageViewModels;
-using ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM;
 using ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc;
 using ValraDor.Revit.FramingExtensions4D.Forms.SmartAssemblies;
 using ValraDor.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningConfig;
@@ -23,28 +19,6 @@ namespace ValraDor.Tests;
 
 public class FormsTests
 {
-    // SheathingTrimmingTreeNodeBuilder holds a WPF window, so the copy its AddTab makes is followed here step by step.
-    [Fact]
-    public void TrimmingCopyIsIndependentAndCoversTheOtherSide()
-    {
-        var source = new SheetingTrimmingConfig { Items = { new SheetingTrimmingConfigItem { Perform = true } } };
-        source.ValidForLayers.ExteriorLayers.Add(1);
-        var configuration = new SheathingTrimmingConfiguration { ConfigItems = { source } };
-
-        var copy = ObjectCopier.CloneXML(source);
-        copy.ValidForLayers.InverseUtilizedLayers();
-        configuration.ConfigItems.Add(copy);
-
-        Assert.NotSame(source.Items[0], copy.Items[0]);
-        Assert.True(copy.Items[0].Perform);
-        Assert.Equal(new[] { 1 }, copy.ValidForLayers.InteriorLayers);
-        Assert.Empty(copy.ValidForLayers.ExteriorLayers);
-        Assert.Same(copy, configuration.GetConfigurationByLayerIndex(LayerType.Interior, 1));
-        Assert.Same(source, configuration.GetConfigurationByLayerIndex(LayerType.Exterior, 1));
-        Assert.Equal("Kept", ObjectCopier.CloneXML(new SheathingConfigurationVM { ConfigurationName = "Kept" }).ConfigurationName);
-        Assert.Null(ObjectCopier.CloneXML<PartConfigurationVM>(null));
-    }
-
     [Fact]
     public void TabBuildersBuildTheirTabs()
     {

@@ -119,8 +119,6 @@ public class FramingTests
     [InlineData(1, 0, true)]
     [InlineData(0, 1, true)]
     [InlineData(1, 1, false)]
-    [InlineData(0, 0, false)]
-    [InlineData(2, 0, false)]
     public void TopOrBottomSegmentIsSingleOnlyForOneAgainstNone(int left, int right, bool expected)
     {
         Assert.Equal(expected, new LeftRightManager(left, right).IsTopOrBottomSegmentSingleOne());

@@ -27,6 +27,10 @@ public class SmallPartsTests
         Assert.False(comparer.Equals(a, reversed));
         Assert.False(comparer.Equals(a, null));
         Assert.Equal(2, new List<Line> { a, same, reversed }.Distinct(comparer).Count());
+
+        var unbound = Line.CreateUnbound(XYZ.Zero, XYZ.BasisX);
+        Assert.Single(new List<Line> { unbound, unbound }.Distinct(comparer));
+        Assert.False(comparer.Equals(unbound, Line.CreateUnbound(XYZ.Zero, XYZ.BasisX)));
     }
 
     [Fact]

@@ -18,7 +18,8 @@ using ProviderList = ValraDor.Wpf.Extensions.ObservableCollections.ObservableCol
 
 namespace ValraDor.Tests;
 
-/// <summary>The trees read the tool's global state, so these tests run one after another in this class.</summary>
+/// <summary>The trees read the tool's global state, so these tests run one after another, and not beside the WUP tests.</summary>
+[Collection(nameof(GLOBAL_STATE))]
 public class TreeTests
 {
     private static void SetTool(FrameHostType host, StructuralMaterialType material, bool openAllTree = false)
@@ -44,6 +45,20 @@ public class TreeTests
         Assert.NotNull(config.SplitSettings.SplitS);
         Assert.Equal("globalCaptionOuterCorner", config.LConnectionSettings.OuterCorner.Caption);
         Assert.False(tree.TreeNodes[7].TabsProvider[0].IsVisible);
+    }
+
+    [Fact]
+    public void PartTreeShowsAndHidesNodesWhenThePartLayersVisibilityChanges()
+    {
+        SetTool(FrameHostType.FloorFrame, StructuralMaterialType.Wood);
+        var config = new PartConfigurationVM();
+        var tree = new PartOrSheathingConfigurationTreeWindowVM<PartConfigurationVM>(config);
+
+        config.Visibility = new PartConfigurationVM.VisibilitySettings(new PartLayerMetadata { HasFreeStart = true });
+        Assert.Equal(new[] { true, true, true, true, false, false, false, true, false, false }, tree.TreeNodes.Select(x => x.IsVisible));
+
+        config.UpdateForOpeningModification(new ModifyOpeningPartLayerMetadata());
+        Assert.Equal(new[] { "Opening" }, tree.TreeNodes.Where(x => x.IsVisible).Select(x => x.TAG));
     }
 
     [Fact]

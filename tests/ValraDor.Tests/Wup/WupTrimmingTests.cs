@@ -1,18 +1,21 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
 using ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine;
 using ValraDor.CncWood.Service.CncDataFormat;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
 using ValraDor.Geometry.Models;
 using ValraDor.GeometryAnalyzer.GeometryParsers.CutParsing.CutTypes;
 using ValraDor.GeometryAnalyzer.GeometryParsers.PartParsers;
+using ValraDor.Revit.FramingExtensions4D;
 using ValraDor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using Xunit;
 using static ValraDor.Tests.Wup.WupFixture;
 
 namespace ValraDor.Tests.Wup;
 
+[Collection(nameof(GLOBAL_STATE))]
 public class WupTrimmingTests
 {
     [Theory]
@@ -83,7 +86,7 @@ public class WupTrimmingTests
     }
 
     [Fact]
-    public void CollectTrimCurvesForAllLayersAddsTheFreeSheetEdgesInsideTheOutlineToTheirSides()
+    public void SteelToolTrimsTheFreeSheetEdgesInsideTheOutlineWithTheirSides()
     {
         var doc = new Document();
         Element Part(double y0, double y1)
@@ -104,12 +107,16 @@ public class WupTrimmingTests
             new ParsedSheat(Part(4, 8), new BoundingPlanes(P(0, 4, Z(0)), Vectors, 10, 4, Thickness), 10)
         });
 
-        var curves = new SheathingLayersProfileCurvesCollector(Doc())
-            .CollectTrimCurvesForAllLayers(Config(false), Host(false, layer), new List<HostLayer> { layer }, LayerType.Exterior, true)[0].ContourCurves;
+        GLOBAL_STATE.MATERIAL = StructuralMaterialType.Steel;
+        var docH = Doc();
 
-        Assert.True(curves[SheetingTrimmingPosition.BottomSide][0][1].GetEndPoint(0).IsAlmostEqualTo(P(0, 4, Z(1))));
-        Assert.True(curves[SheetingTrimmingPosition.TopSide][0][1].GetEndPoint(0).IsAlmostEqualTo(P(10, 4, Z(1))));
-        Assert.Single(curves[SheetingTrimmingPosition.LeftSide][0]);
+        SheetingLayersTrimmer.New(docH).SetSheathingLayersProfileCurvesCollector(new SheathingLayersProfileCurvesCollector(docH))
+            .SetOperationsAnalyzer(new ComponentOperationsAnalyzer())
+            .CombineTrimmingOperationsBetweenLayers(Config(false), Host(false, layer), new List<HostLayer> { layer }, LayerType.Exterior);
+
+        // Besides the outline, the bottom side runs along the joint from left to right and the top side back.
+        var points = layer.Operations.Where(o => o.OperationType == ComponentOperationType.PP).Select(o => (o.lx, o.ly)).ToList();
+        Assert.Equal(new[] { (0.0, 1219.2), (3048.0, 1219.2), (3048.0, 1219.2), (0.0, 1219.2) }, points.Where(p => p.ly == 1219.2));
     }
 
     [Fact]

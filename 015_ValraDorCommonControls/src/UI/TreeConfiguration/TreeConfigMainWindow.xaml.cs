@@ -1,7 +1,7 @@
-using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Tallenex.Gui.Controls;
 using ValraDor.CommonControls.UI.TreeConfiguration.Classes;
 using ValraDor.CommonControls.UI.TreeConfiguration.Classes.Interfaces;
 
@@ -76,7 +76,7 @@ namespace ValraDor.CommonControls.UI.TreeConfiguration
         private void OnHelpClick(object sender, RoutedEventArgs e)
         {
             if (!string.IsNullOrEmpty(HelpUrl))
-                Process.Start(new ProcessStartInfo(HelpUrl) { UseShellExecute = true });
+                HttpLinkLauncher.OpenLink(HelpUrl);
         }
     }
 

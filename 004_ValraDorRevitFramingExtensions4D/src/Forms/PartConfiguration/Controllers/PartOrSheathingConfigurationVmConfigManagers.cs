@@ -38,7 +38,8 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
 
     /// <summary>
     /// Edits the configurations of a repository in a tree window: the window's combo box lists
-    /// them, re-read from the repository, and picks the one whose tree is shown. OK saves them all.
+    /// them, re-read from the repository, and picks the one whose tree is shown. "Save as" adds a
+    /// copy of the shown one to the repository; OK saves them all.
     /// </summary>
     public class SinglePartOrSheathingConfigurationVmConfigManager<T> : IConfigManager<PartOrSheathingConfigurationTreeWindowVM<T>>
         where T : class, IXmlConfiguration, IXmlConfigurationWithPersistance<T>, new()
@@ -61,12 +62,16 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
             _currentConfigVm = new PartOrSheathingConfigurationTreeWindowVM<T>((T)cbConfigs.SelectedItem);
             cbConfigs.SelectionChanged += OnConfigSelected;
             form.buttonOk.Click += (sender, args) => cbConfigs.Items.OfType<T>().ToList().ForEach(repository.Save);
+            form.btSaveA.Click += (sender, args) => Add(ObjectCopier.CloneXML(CurrentConfig), CurrentConfig.ConfigurationName);
         }
 
         public ComboBox cbConfigs => Form.cbConfigs;
 
         /// <summary>Raised once the tree of a newly picked configuration is shown.</summary>
         public event EventHandler<ConfigurationChangedEventArgs<T>> ConfigurationChanged;
+
+        /// <summary>Raised when a configuration, new or copied, has been added to the repository.</summary>
+        public event EventHandler<ConfigurationEventArgs> ConfigurationDuplicated;
 
         public PartOrSheathingConfigurationTreeWindowVM<T> GetCurentConfigVM() => _currentConfigVm;
 
@@ -80,6 +85,20 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
             _currentConfigVm = new PartOrSheathingConfigurationTreeWindowVM<T>(config);
             Form.BindCurrentConfig(_currentConfigVm);
             ConfigurationChanged?.Invoke(this, new ConfigurationChangedEventArgs<T>(config));
+        }
+
+        protected void Add(T config, string initialName)
+        {
+            string name = AskName(initialName);
+            if (name == null)
+                return;
+
+            config.GUID = Guid.NewGuid().ToString();
+            config.ConfigurationName = name;
+            Repository.Save(config);
+            cbConfigs.Items.Add(config);
+            cbConfigs.SelectedItem = config;
+            ConfigurationDuplicated?.Invoke(this, new ConfigurationEventArgs(config.GUID, name));
         }
 
         /// <summary>Asks for a name that is a valid file name and not one of the listed configurations'; null when cancelled.</summary>
@@ -101,7 +120,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
     }
 
     /// <summary>
-    /// The full editor's manager: it also adds, copies ("Save as"), renames and deletes
+    /// The full editor's manager: it also adds new, renames and deletes
     /// configurations in the repository, and tells each change by its event.
     /// </summary>
     public class PartOrSheathingConfigurationVmConfigManager<T> : SinglePartOrSheathingConfigurationVmConfigManager<T>
@@ -111,31 +130,13 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.Controllers
             : base(form, document, repository)
         {
             form.miNew.Click += (sender, args) => Add(new T(), "");
-            form.btSaveA.Click += (sender, args) => Add(ObjectCopier.CloneXML(CurrentConfig), CurrentConfig.ConfigurationName);
             form.miRename.Click += (sender, args) => Rename();
             form.miDelete.Click += (sender, args) => Delete();
         }
 
-        /// <summary>Raised when a configuration, new or copied, has been added to the repository.</summary>
-        public event EventHandler<ConfigurationEventArgs> ConfigurationDuplicated;
-
         public event EventHandler<ConfigurationEventArgs> ConfigurationRenamed;
 
         public event EventHandler<ConfigurationEventArgs> ConfigurationDeleted;
-
-        private void Add(T config, string initialName)
-        {
-            string name = AskName(initialName);
-            if (name == null)
-                return;
-
-            config.GUID = Guid.NewGuid().ToString();
-            config.ConfigurationName = name;
-            Repository.Save(config);
-            cbConfigs.Items.Add(config);
-            cbConfigs.SelectedItem = config;
-            ConfigurationDuplicated?.Invoke(this, new ConfigurationEventArgs(config.GUID, name));
-        }
 
         private void Rename()
         {

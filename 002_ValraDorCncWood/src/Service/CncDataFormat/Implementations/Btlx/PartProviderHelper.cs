@@ -6,15 +6,12 @@ namespace ValraDor.CncWood.Service.CncDataFormat.Implementations.Btlx
 {
     public class PartProviderHelper
     {
-        private int _lastSingleMemberNumber;
-
         /// <summary>
-        /// The BTLx part of a beam: the next member number and the beam's length and section.
+        /// The BTLx part of a beam: the beam's length and section.
         /// Throws when there is no beam.
         /// </summary>
         public PartType CreateBeamPart(IParsedHost parsedHost, IParsedLayer layer, IParsedBeam beam) => new()
         {
-            SingleMemberNumber = ++_lastSingleMemberNumber,
             Length = beam.Length,
             Width = beam.Width,
             Height = beam.Height

@@ -9,9 +9,6 @@ namespace BTLxXml
     public class PartType
     {
         [XmlAttribute]
-        public int SingleMemberNumber { get; set; }
-
-        [XmlAttribute]
         public double Length { get; set; }
 
         [XmlAttribute]
