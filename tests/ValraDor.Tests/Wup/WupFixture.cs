@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine;
 using ValraDor.CncWood.ExporterConfiguration;
 using ValraDor.CncWood.Service.CncDataFormat;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
@@ -28,6 +29,15 @@ internal static class WupFixture
         var host = new ParsedHost { Frame = new LayeredHostM { Host = new Element() }, FrameVectors = Vectors, BP = Bp, ExportFlipped = flipped };
         host.ParsedLayers.AddRange(layers.Select(l => l.ParsedLayer));
         return host;
+    }
+
+    /// <summary>Runs the WUP trimming of the exterior layers as the export does.</summary>
+    public static void Combine(FrameAnalyzerConfiguration config, ParsedHost host, List<HostLayer> layers)
+    {
+        var docH = Doc();
+        SheetingLayersTrimmer.New(docH).SetSheathingLayersProfileCurvesCollector(new SheathingLayersProfileCurvesCollector(docH))
+            .SetOperationsAnalyzer(new ComponentOperationsAnalyzer())
+            .CombineTrimmingOperationsBetweenLayers(config, host, layers, LayerType.Exterior);
     }
 
     public static XYZ P(double x, double y, double z) => new(x, y, z);

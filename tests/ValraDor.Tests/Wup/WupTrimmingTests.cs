@@ -27,11 +27,8 @@ public class WupTrimmingTests
         // A drill through all layers at the small hole, and a whole factory sheet over the left half of the top layer.
         layers[0].HostedCuts.Add(new DrillCut(Line.CreateBound(P(8, 5, 0), P(8, 5, 1)), 0.12));
         ((ParsedLayerPaneling)layers[0].ParsedLayer).Sheets.Add(new ParsedSheat(new Element(), new BoundingPlanes(P(0, 0, 0.5), Vectors, 5, 8, Thickness), 5));
-        var docH = Doc();
 
-        SheetingLayersTrimmer.New(docH).SetSheathingLayersProfileCurvesCollector(new SheathingLayersProfileCurvesCollector(docH))
-            .SetOperationsAnalyzer(new ComponentOperationsAnalyzer())
-            .CombineTrimmingOperationsBetweenLayers(Config(flipped), Host(flipped, layers.ToArray()), layers, LayerType.Exterior);
+        Combine(Config(flipped), Host(flipped, layers.ToArray()), layers);
 
         Assert.Empty(layers[1].Operations);
         Assert.Empty(layers[2].Operations);
@@ -108,11 +105,7 @@ public class WupTrimmingTests
         });
 
         GLOBAL_STATE.MATERIAL = StructuralMaterialType.Steel;
-        var docH = Doc();
-
-        SheetingLayersTrimmer.New(docH).SetSheathingLayersProfileCurvesCollector(new SheathingLayersProfileCurvesCollector(docH))
-            .SetOperationsAnalyzer(new ComponentOperationsAnalyzer())
-            .CombineTrimmingOperationsBetweenLayers(Config(false), Host(false, layer), new List<HostLayer> { layer }, LayerType.Exterior);
+        Combine(Config(false), Host(false, layer), new List<HostLayer> { layer });
 
         // Besides the outline, the bottom side runs along the joint from left to right and the top side back.
         var points = layer.Operations.Where(o => o.OperationType == ComponentOperationType.PP).Select(o => (o.lx, o.ly)).ToList();
