@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using BTLxXml;
@@ -69,6 +71,18 @@ public class CncExportTests
         Assert.Same(layer, part.ParsedLayer);
         Assert.Equal(3, part.Length);
 
-        Assert.Null(provider.Provide(new BrickAsPartProviderArgs(host, layer, new ParsedBrick())));
+        var log = new StringWriter();
+        var listener = new TextWriterTraceListener(log);
+        Trace.Listeners.Add(listener);
+        try
+        {
+            Assert.Null(provider.Provide(new BrickAsPartProviderArgs(host, layer, new ParsedBrick())));
+        }
+        finally
+        {
+            Trace.Listeners.Remove(listener);
+        }
+        listener.Flush();
+        Assert.Contains("Exception", log.ToString());
     }
 }

@@ -78,7 +78,7 @@ public class FramingTests
         var calculator = new VerticalFreeNoggingCalculator(host, current);
 
         Assert.Equal(new[] { "s", "k" }, calculator.GetMainFrameLines(true).Select(l => l.SegmentUid));
-        Assert.False(info.Settings.OpeningSettings.DontTakeBuildInPlace);
+        Assert.True(info.Settings.OpeningSettings.DontTakeBuildInPlace);
         Assert.Empty(calculator.GetMainFrameLines(false));
 
         current.MainFrame = Frame(10);

@@ -35,7 +35,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
             // continues, but changes in that list trigger no refresh.
             try { _sas.MainElementPriorities.Priorities.ItemPropertyChanged += SettingsChangeed; } catch { }
             _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged += SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
             // Only the items present now are hooked. Priorities added later do not trigger a
             // refresh.

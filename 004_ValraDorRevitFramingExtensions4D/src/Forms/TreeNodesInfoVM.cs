@@ -1153,7 +1153,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 															{
 																if (nestedProvider is null)
 																	continue;
-																if (nestedProvider.TAG != "CustomHeaderSill" && nestedProvider.TAG != "CustomDisplayName")
+																if (nestedProvider.TAG != "CustomHeaderSill" && nestedProvider.TAG != "JoinedOpeningBottomTrimmer" && nestedProvider.TAG != "JoinedTrimmerCustomType" && nestedProvider.TAG != "CustomDisplayName")
 																{
 																	var tabName = GetTabName(Ct, nestedProvider.TAG, nestedProvider.GroupName, nestedProvider.StudsType, mt);
 																	switch (nestedProvider)

@@ -62,7 +62,8 @@ public class WupTrimmingTests
         var withContour = Layer(0, Contour(Z(0)));
         var withoutContour = Layer(1, null);
         var core = new HostLayer(new ParsedLayerFraming());
-        var layers = new List<HostLayer> { core, withContour, withoutContour };
+        // A paneling layer without layer info fails; the layers after it are still gathered.
+        var layers = new List<HostLayer> { core, withContour, new HostLayer(new ParsedLayerPaneling()), withoutContour };
         var collector = new SheathingLayersProfileCurvesCollector(Doc());
 
         var curves = collector.CollectTrimCurvesForAllLayers(Config(false), Host(false, layers.ToArray()), layers, LayerType.Exterior, false);
@@ -113,6 +114,21 @@ public class WupTrimmingTests
     }
 
     [Fact]
+    public void RoundEdgeHolesTreatedAsInnerAreDrilledFromTheFlippedSide()
+    {
+        var contour = Contour(Z(0));
+        contour.InnerContourCurves.Add(new List<Curve> { Arc.Create(P(4.8, 8, Z(0)), P(5.2, 8, Z(0)), P(5, 7.8, Z(0))) });
+        var layer = Layer(0, contour);
+        var config = Config(true);
+        config.AdvancedConfig.SheathingTrimmingSettings.ConfigItems[0].TreatRoundEdgeHolesAsInner = true;
+
+        Combine(config, Host(true, layer), new List<HostLayer> { layer });
+
+        var hole = layer.Operations.Single(o => o.OperationType == ComponentOperationType.MP);
+        Assert.Equal((60.96, 1524.0, -15.24), (hole.R, hole.lx, hole.tz));
+    }
+
+    [Fact]
     public void OrderCurvesByTrimDirectionConfigurationReversesOnlyPerformedHorizontalPositions()
     {
         var layer = Layer(0, Contour(Z(0)));
@@ -138,7 +154,7 @@ public class WupTrimmingTests
     {
         var layer = Layer(0, null);
         var curves = new SheetLayerTrimmingCurve { Layer = layer, PanelingLayer = (ParsedLayerPaneling)layer.ParsedLayer, LayerPlane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, P(0, 0, 0.5)) };
-        curves.ContourCurves[SheetingTrimmingPosition.LEFT][0].Add(L(0, 8, 0, 0, 0.5));
+        curves.ContourCurves[SheetingTrimmingPosition.LEFT][0].Add(L(0, 8, 0, 0, 0.6));
         curves.ContourCurves[SheetingTrimmingPosition.ROUND_LOOP].Add(Circle(8, 5, 0.05, 0.5));
         var info = new SheetLayersCombinedTrimmingInfo();
 
@@ -146,6 +162,7 @@ public class WupTrimmingTests
 
         var left = Assert.Single(Assert.Single(info.LeftSidesCurves));
         Assert.Equal(new[] { layer }, left.Layers);
+        Assert.True(left.TrimCurve.GetEndPoint(0).IsAlmostEqualTo(P(0, 8, 0.5)));
         Assert.Equal(Thickness, left.Depth);
         Assert.Equal(2, Assert.Single(info.RoundLoopsCurves).Count);
         Assert.Empty(info.InternalCurves);

@@ -51,10 +51,18 @@ namespace ValraDor.Revit.FramingExtensions4D.Classes.Framing.Nogging
                     if (vertNogInfo != null)
                     {
                         var fsettings = vertNogInfo.Settings;
-                        // This writes to the settings object shared with the frame's nogging
-                        // manager, so the change stays on that object after the call returns.
+                        // The settings object is shared with the frame's nogging manager, so the
+                        // user's option is put back once the lines are taken.
+                        var dontTakeBuildInPlace = fsettings.OpeningSettings.DontTakeBuildInPlace;
                         fsettings.OpeningSettings.DontTakeBuildInPlace = false;
-                        lineAndBeams = TotalFrameUtils.GetVerticalLinesAndBeams(mainFrame, _frameHost.Document, null, fsettings, true);
+                        try
+                        {
+                            lineAndBeams = TotalFrameUtils.GetVerticalLinesAndBeams(mainFrame, _frameHost.Document, null, fsettings, true);
+                        }
+                        finally
+                        {
+                            fsettings.OpeningSettings.DontTakeBuildInPlace = dontTakeBuildInPlace;
+                        }
                     }
                 }
             }

@@ -36,7 +36,7 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
         /// Builds one SheetLayerTrimmingCurve per paneling layer and skips every other layer kind.
         /// Each side, loop kind and extra curve set is gathered in its own try block, so a failure
         /// in one position leaves that position empty and the others still filled. A failure
-        /// outside those blocks stops the loop and returns the layers gathered so far.
+        /// outside those blocks leaves that layer out, and the layers after it are still gathered.
         /// </summary>
         public List<SheetLayerTrimmingCurve> CollectTrimCurvesForAllLayers(FrameAnalyzerConfiguration frameAnalyzerConfig,
             IParsedHost frame, List<HostLayer> layers,LayerType layerType,
@@ -56,6 +56,8 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                 }
                 foreach (HostLayer hl in layers)
                 {
+                    try
+                    {
                     if(hl.ParsedLayer is ParsedLayerPaneling pl)
                     {
                         FrameAnalyzerConfiguration layerConfig = frameAnalyzerConfig.GetConfigForLayer(pl);
@@ -254,14 +256,16 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                     }
                         layersTrimCurves.Add(curves);
                     }
+                    }
+                    catch (Exception) { }
                 }
             }
             catch (Exception) { }
             try
             {
                 // An empty result is not cached, so a wall that yields no paneling layers is
-                // parsed again on every call. A list cut short by an exception in the loop above
-                // is still cached, because the outer catch does not clear it.
+                // parsed again on every call. A layer that failed in the loop above is left out
+                // of the cached list.
                 if(CollectionUtils.IsNullOrEmptyIList(layersTrimCurves)==false)
                 {
                     if (_cachedCurvesByFrameHost.ContainsKey(layerType) == false)
@@ -346,10 +350,8 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                 {
                     var partEdges = pi.ProfileModel.GetParticularPartSideInfo(position).Edges?.Where(e => (e.EdgeType
                            == PartEdgeType.InProfileCurve) && e.EdgeCurve is Line && PlaneUtils.IsCurveOnPlane(layer.Sheets.FirstOrDefault(s => s.E.Id == pi.Part.Id)
-                           ?.BP.GetBoundingPlaneClosestToDirection(sideNormal), e.EdgeCurve, 0.017)).ToList();
-                    // partEdges is null when the side has no edge list. The exception this throws
-                    // ends the search for the whole side, and the caller's catch then drops that
-                    // side's curves.
+                           ?.BP.GetBoundingPlaneClosestToDirection(sideNormal), e.EdgeCurve, 0.017)).ToList() ?? new List<PartEdgeInfo>();
+                    // A side with no edge list gives this part no free edges.
                     List<PartEdgeInfo> validEdges = partEdges.Where(e => VectorUtils.AreParallel(((Line)e.EdgeCurve).Direction, sideDirection) &&
                       !alreadyIncludedCurves.Any(o => CurveUtils.IsOnCurve(ProjectionUtils.CurveProjectionOnPlane(e.EdgeCurve, projectionPlane), ProjectionUtils.CurveProjectionOnPlane(o, projectionPlane), 0.001))
                       && !layerProfile.AllProfileCurves.Any(cl => CurveUtils.IsOnCurve(ProjectionUtils.CurveProjectionOnPlane(e.EdgeCurve, projectionPlane), ProjectionUtils.CurveProjectionOnPlane(cl, projectionPlane), 0.001))

@@ -114,11 +114,9 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                         var layers = new CurveAndLayers();
                         layers.Layers.Add(layerTrimCurves.Layer);
                         layers.PanelingLayers.Add(layerTrimCurves.PanelingLayer);
-                        // The stored curve is the original and not the projected copy.
-                        layers.TrimCurve = curve;
-
+                        // The stored curve is the copy projected onto the layer plane.
                         var clone = curve.Clone();
-                        planeLayer.Project(clone);
+                        layers.TrimCurve = planeLayer.Project(clone);
                         trimCurves.Add(layers);
                     }
 

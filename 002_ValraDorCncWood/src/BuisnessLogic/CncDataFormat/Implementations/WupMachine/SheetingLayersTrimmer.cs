@@ -225,9 +225,11 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                                                     addOper.lx = pointOnPart.X.ConvertToMillimetersFromApiWithRounding(_docH.Doc);
                                                     addOper.ly = pointOnPart.Y.ConvertToMillimetersFromApiWithRounding(_docH.Doc);
                                                     addOper.lz = pointOnPart.Z.ConvertToMillimetersFromApiWithRounding(_docH.Doc);
-                                                    // Unlike TrimInnerLoopCurves, this depth sign is not
+                                                    // As in TrimInnerLoopCurves, the depth sign is
                                                     // inverted for flipped exports.
                                                     int depthSign = combined.LayerType == LayerType.Core ? -1 : 1;
+                                                    if (frame.ExportFlipped)
+                                                        depthSign *= -1;
 
                                                     addOper.ControlIndex = roundLoopTrimsConfiguration.ControlCode;
                                                     addOper.tz = (depthSign * drillLoop[0].Depth).ConvertToMillimetersFromApiWithRounding(_docH.Doc);

@@ -2,6 +2,7 @@ using ValraDor.Common.ValueProviders.Interfaces;
 using ValraDor.ElementExtentions;
 using ValraDor.CncWood.Service.Frame.LayeredFrame.Parsed;
 using ValraDor.GeometryAnalyzer.GeometryParsers.BrickParsers;
+using ValraDor.Utilities.ErrorLogUtils;
 using BTLxXml;
 using System;
 
@@ -27,7 +28,7 @@ namespace ValraDor.CncWood.Service.CncDataFormat.Implementations.Btlx {
 
     /// <summary>
     /// Builds the part from the brick's beam, then links it back to its source frame, layer and
-    /// brick. Any exception from building or linking is swallowed and null is returned, so callers
+    /// brick. Any exception from building or linking is logged and null is returned, so callers
     /// must treat null as "no part".
     /// </summary>
     private PartType CreateBrickPart(IParsedHost parsedHost, IParsedLayer layer, IParsedBrick parsedBrick) {
@@ -39,7 +40,8 @@ namespace ValraDor.CncWood.Service.CncDataFormat.Implementations.Btlx {
         part.ParsedLayer = layer;
         return part;
       }
-      catch (Exception) {
+      catch (Exception exc) {
+        ErrorLogger.LogError(exc);
       }
       return null;
     }

@@ -6,6 +6,7 @@ using ValraDor.Revit.FramingExtensions4D.FrameHost.HostObjAttributes;
 using Autodesk.Revit.DB;
 using System.Xml.Serialization;
 using System.Windows.Media;
+using System.Runtime.InteropServices;
 
 namespace Ac.Revit.Framing4D.UI.ViewModels
 {
@@ -56,15 +57,22 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
             CurtainWallCenterlineIsInCoreLayer = curtainWallCenterlineIsInCoreLayer;
 
             // A 256×256 preview is requested from Revit and then scaled to a 32×32 icon for the
-            // grid. Types without a preview return null and keep PreviewImage null.
+            // grid. Types without a preview return null and keep PreviewImage null. The GDI handle
+            // and the bitmap are released once the image source holds its copy.
             Bitmap bitmap = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
             FrameHostType = frameHostType;
             if (bitmap != null)
             {
+                System.IntPtr hBitmap = bitmap.GetHbitmap();
                 PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(
-                    bitmap.GetHbitmap(), System.IntPtr.Zero, Int32Rect.Empty,
+                    hBitmap, System.IntPtr.Zero, Int32Rect.Empty,
                     BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                DeleteObject(hBitmap);
+                bitmap.Dispose();
             }
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(System.IntPtr hObject);
     }
 }
