@@ -420,7 +420,6 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var currentConfig = shower.ConfigManager.GetCurentConfigVM();
             shower.Form.BindCurrentConfig(currentConfig);
 
-            //--added for 4D Sheathing screen height issue
             shower.Form.Width = 1310;
             shower.Form.Height = 700;
 
