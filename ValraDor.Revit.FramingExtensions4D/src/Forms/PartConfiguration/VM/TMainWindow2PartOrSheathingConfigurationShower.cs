@@ -378,25 +378,25 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
         private static TMainWindow2Shower<PartOrSheathingConfigurationTreeWindowVM<T>> InitializeConfigurationWindow<T>(UIApplication uiApp, GenericRepository<T> repository = null, bool isModification = false)
             where T : class, IXmlConfiguration, IXmlConfigurationWithPersistance<T>, new()
         {
-            string windowGuidForTSheathingConfigWithMenu = null;
+            string windowGuid = null;
             string titleMessageKey = null;
             string windowSettingsFilename = null;
 
             if(typeof(T) == typeof(SheathingConfigurationVM))
             {
-                windowGuidForTSheathingConfigWithMenu = SheathingConfigWindowGuid;
+                windowGuid = SheathingConfigWindowGuid;
                 titleMessageKey = SheathingConfigWindowTitleMessageKey;
                 windowSettingsFilename = SheathingConfigWindowSettingsFilename;
             }
             else if (typeof(T) == typeof(PartConfigurationVM))
             {
-                windowGuidForTSheathingConfigWithMenu = PartConfigWindowGuid;
+                windowGuid = PartConfigWindowGuid;
                 titleMessageKey = PartConfigWindowTitleMessageKey;
                 windowSettingsFilename = PartConfigWindowSettingsFilename;
             }
 
             // The second argument is true only for the full editor.
-            var shower = new TMainWindow2Shower<PartOrSheathingConfigurationTreeWindowVM<T>>(windowGuidForTSheathingConfigWithMenu, !isModification);
+            var shower = new TMainWindow2Shower<PartOrSheathingConfigurationTreeWindowVM<T>>(windowGuid, !isModification);
 
             if (shower.WasAlreadyOpened)
             {
