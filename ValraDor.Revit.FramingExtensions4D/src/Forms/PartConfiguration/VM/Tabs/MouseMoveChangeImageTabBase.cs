@@ -163,21 +163,21 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
             {
                 if (param != null)
                 {
-                    var str = param as UiGroupCaption;
-                    if (str != null)
+                    var groupCaption = param as UiGroupCaption;
+                    if (groupCaption != null)
                     {
-                        if (!string.IsNullOrWhiteSpace(str.DisplayImage))
+                        if (!string.IsNullOrWhiteSpace(groupCaption.DisplayImage))
                         {
-                            SetPrimaryImage(str.DisplayImage);
+                            SetPrimaryImage(groupCaption.DisplayImage);
                         }
                         else
                         {
                             SetPrimaryImage("");
                         }
 
-                        if (!string.IsNullOrWhiteSpace(str.DisplayImageSecondary))
+                        if (!string.IsNullOrWhiteSpace(groupCaption.DisplayImageSecondary))
                         {
-                            SetSecondaryImage(str.DisplayImageSecondary);
+                            SetSecondaryImage(groupCaption.DisplayImageSecondary);
                         }
                         else
                         {
