@@ -5,9 +5,9 @@ using System.Windows;
 namespace ValraDor.Revit.FramingExtensions4D.Forms
 {
     /// <summary>
-    /// Логика взаимодействия для UserControl1.xaml
+    /// Логика взаимодействия для FrameEndTypeWindow.xaml
     /// </summary>
-    public partial class UserControl1 : Window, INotifyPropertyChanged
+    public partial class FrameEndTypeWindow : Window, INotifyPropertyChanged
     {
         /// <summary>
         /// Setting EndType always raises PropertyChanged, even when the value is unchanged.
@@ -15,7 +15,7 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
         public FrameEndType EndType { get => _endType; set { _endType = value; RaisePropertyChanged("EndType"); } }
 
         private FrameEndType _endType = FrameEndType._0Y2X;
-        public UserControl1()
+        public FrameEndTypeWindow()
         {
             InitializeComponent();
         }
