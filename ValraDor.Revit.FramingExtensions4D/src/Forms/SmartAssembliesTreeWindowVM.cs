@@ -42,15 +42,15 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
             _sas.DimesnionPrioritys.Priority.ForEach(x => x.PropertyChanged += SettingsChangeed);
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;
 
-            // The nodes must exist before the first refresh, which runs at the end of TestInit.
-            TestInit();
+            // The nodes must exist before the first refresh, which runs at the end of InitTreeNodes.
+            InitTreeNodes();
         }
 
         /// <summary>
         /// Tree order comes from the Add calls: geometry, smart dimensions, priority, then note
         /// positioning. The geometry node holds its six tabs in the order listed.
         /// </summary>
-        private void TestInit()
+        private void InitTreeNodes()
         {
             var p1 = new CommonDimensioningInViewTabProvider();
             var p2 = new DimensioningRulesTabProvider();
