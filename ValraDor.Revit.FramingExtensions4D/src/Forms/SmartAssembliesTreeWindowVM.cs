@@ -52,40 +52,36 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
         /// </summary>
         private void InitTreeNodes()
         {
-            var p1 = new CommonDimensioningInViewTabProvider();
-            var p2 = new DimensioningRulesTabProvider();
-            var p3 = new NonStandartCutsTabProvider();
-            var p4 = new StandartCutsTabProvider();
-            var p5 = new OpeningsTabProvider();
-            var p6 = new MeSlitOnEqualityTabProvider();
-            var p7 = new SmartDimensioningTabProvider();
+            var commonDimensioningTab = new CommonDimensioningInViewTabProvider();
+            var dimensioningRulesTab = new DimensioningRulesTabProvider();
+            var nonStandartCutsTab = new NonStandartCutsTabProvider();
+            var standartCutsTab = new StandartCutsTabProvider();
+            var openingsTab = new OpeningsTabProvider();
+            var splitOnEqualityTab = new MeSlitOnEqualityTabProvider();
+            var smartDimensioningTab = new SmartDimensioningTabProvider();
 
-            var n1 = "Main Element Geometry";
-            var pl11 = new ObservableCollectionEx<ITreeViewTabProvider>() { p1, p2,p3,p4,p5,p6 };
-            var tab11 = new TreeViewNodeProvider(n1, pl11,"MainElementGeometry");
-            tab11.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\MainGeometry.png";
+            var geometryTabs = new ObservableCollectionEx<ITreeViewTabProvider>() { commonDimensioningTab, dimensioningRulesTab,nonStandartCutsTab,standartCutsTab,openingsTab,splitOnEqualityTab };
+            var geometryNode = new TreeViewNodeProvider("Main Element Geometry", geometryTabs,"MainElementGeometry");
+            geometryNode.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\MainGeometry.png";
 
-            var n2 = "Smart Dimensions";
-            var pl21 = new ObservableCollectionEx<ITreeViewTabProvider>() { p7 };
-            var tab21 = new TreeViewNodeProvider(n2, pl21, "SmartDimensions");
-            tab21.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\SmartDimensions.png";
+            var smartDimensionsTabs = new ObservableCollectionEx<ITreeViewTabProvider>() { smartDimensioningTab };
+            var smartDimensionsNode = new TreeViewNodeProvider("Smart Dimensions", smartDimensionsTabs, "SmartDimensions");
+            smartDimensionsNode.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\SmartDimensions.png";
 
-            TreeNodes.Add(tab11);
-            TreeNodes.Add(tab21);
+            TreeNodes.Add(geometryNode);
+            TreeNodes.Add(smartDimensionsNode);
 
-            var p31 = new DimensionPriorityTabProvider();
-            var pl51 = new ObservableCollectionEx<ITreeViewTabProvider>() { p31 };
-            var n3 = "Dimensioning Priority & Notes";
-            var tab31 = new TreeViewNodeProvider(n3, pl51, "DimPriority");
-            tab31.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\DimensioningPriority.png";
-            TreeNodes.Add(tab31);
+            var dimensionPriorityTab = new DimensionPriorityTabProvider();
+            var dimensionPriorityTabs = new ObservableCollectionEx<ITreeViewTabProvider>() { dimensionPriorityTab };
+            var dimensionPriorityNode = new TreeViewNodeProvider("Dimensioning Priority & Notes", dimensionPriorityTabs, "DimPriority");
+            dimensionPriorityNode.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\DimensioningPriority.png";
+            TreeNodes.Add(dimensionPriorityNode);
 
-            var p32 = new NotePositioningTabProvider();
-            var pl52 = new ObservableCollectionEx<ITreeViewTabProvider>() { p32 };
-            var n4 = "Note Positioning";
-            var tab32 = new TreeViewNodeProvider(n4, pl52, "DimPriority");
-            tab32.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\NotePositioning.png";
-            TreeNodes.Add(tab32);
+            var notePositioningTab = new NotePositioningTabProvider();
+            var notePositioningTabs = new ObservableCollectionEx<ITreeViewTabProvider>() { notePositioningTab };
+            var notePositioningNode = new TreeViewNodeProvider("Note Positioning", notePositioningTabs, "DimPriority");
+            notePositioningNode.ImageResourceName = @"pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\NotePositioning.png";
+            TreeNodes.Add(notePositioningNode);
 
             // This first refresh makes the previews match the loaded settings before any change
             // event. Null arguments are fine because the handler reads neither.
