@@ -1102,15 +1102,15 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 			{
 				if (treeTabs is { })
 				{
-					foreach (NameIRuleParameterProviderExtended NameIRuleParameterProviderExtended in treeTabs)
+					foreach (NameIRuleParameterProviderExtended treeTab in treeTabs)
 					{
 						try
 						{
-							if (NameIRuleParameterProviderExtended?.RuleParamProvider is { })
+							if (treeTab?.RuleParamProvider is { })
 							{
-								if (NameIRuleParameterProviderExtended.TAG != "DetailsOnHorElements" && NameIRuleParameterProviderExtended.TAG != "VerHoleElements" && NameIRuleParameterProviderExtended.TAG != "DetailsOnStud" && NameIRuleParameterProviderExtended.TAG != "AdditionalDetails" && NameIRuleParameterProviderExtended.TAG != "HorAdditionalElements")
+								if (treeTab.TAG != "DetailsOnHorElements" && treeTab.TAG != "VerHoleElements" && treeTab.TAG != "DetailsOnStud" && treeTab.TAG != "AdditionalDetails" && treeTab.TAG != "HorAdditionalElements")
 								{
-									foreach (Classes.DataClasses.DefaultConfig.IRuleParameterExtendedProvider provider in NameIRuleParameterProviderExtended.RuleParamProvider)
+									foreach (Classes.DataClasses.DefaultConfig.IRuleParameterExtendedProvider provider in treeTab.RuleParamProvider)
 									{
 										// Providers tagged "CustomDisplayName" are never renamed,
 										// and neither are their nested providers.
