@@ -321,21 +321,21 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 			Result.TConnection.IsVisible = false;
 			Result.VConnection.IsVisible = false;
 			Result.Ridge.DisplayName = GetString("globalCaptionRidgeStudFloor");
-			// Each prefixed line prepends the suffix to the node's current preview key. Running
+			// Each prefixed line prepends the prefix to the node's current preview key. Running
 			// this block twice would give "FloorFloor...".
-			string suffix = "Floor";
-			Result.WallFraming.PreviewResourceImage = suffix + Result.WallFraming.PreviewResourceImage;
-			Result.WindowFraming.PreviewResourceImage = suffix + Result.WindowFraming.PreviewResourceImage;
-			Result.DoorFraming.PreviewResourceImage = suffix + Result.DoorFraming.PreviewResourceImage;
-			Result.OpeningFraming.PreviewResourceImage = suffix + Result.OpeningFraming.PreviewResourceImage;
-			Result.LConnection.PreviewResourceImage = suffix + Result.LConnection.PreviewResourceImage;
-			Result.TConnection.PreviewResourceImage = suffix + Result.TConnection.PreviewResourceImage;
-			Result.FConnection.PreviewResourceImage = suffix + Result.FConnection.PreviewResourceImage;
-			Result.VConnection.PreviewResourceImage = suffix + Result.VConnection.PreviewResourceImage;
-			Result.Ridge.PreviewResourceImage = suffix + Result.Ridge.PreviewResourceImage;
-			Result.Nogging.PreviewResourceImage = suffix + Result.Nogging.PreviewResourceImage;
-			Result.Nogging2.PreviewResourceImage = suffix + Result.Nogging2.PreviewResourceImage;
-			Result.VerticalNogging.PreviewResourceImage = suffix + Result.VerticalNogging.PreviewResourceImage;
+			string prefix = "Floor";
+			Result.WallFraming.PreviewResourceImage = prefix + Result.WallFraming.PreviewResourceImage;
+			Result.WindowFraming.PreviewResourceImage = prefix + Result.WindowFraming.PreviewResourceImage;
+			Result.DoorFraming.PreviewResourceImage = prefix + Result.DoorFraming.PreviewResourceImage;
+			Result.OpeningFraming.PreviewResourceImage = prefix + Result.OpeningFraming.PreviewResourceImage;
+			Result.LConnection.PreviewResourceImage = prefix + Result.LConnection.PreviewResourceImage;
+			Result.TConnection.PreviewResourceImage = prefix + Result.TConnection.PreviewResourceImage;
+			Result.FConnection.PreviewResourceImage = prefix + Result.FConnection.PreviewResourceImage;
+			Result.VConnection.PreviewResourceImage = prefix + Result.VConnection.PreviewResourceImage;
+			Result.Ridge.PreviewResourceImage = prefix + Result.Ridge.PreviewResourceImage;
+			Result.Nogging.PreviewResourceImage = prefix + Result.Nogging.PreviewResourceImage;
+			Result.Nogging2.PreviewResourceImage = prefix + Result.Nogging2.PreviewResourceImage;
+			Result.VerticalNogging.PreviewResourceImage = prefix + Result.VerticalNogging.PreviewResourceImage;
 			// Brace keeps its unprefixed "Bracing" preview.
 			Result.Brace.PreviewResourceImage = Result.Brace.PreviewResourceImage;
 			return Result;
@@ -388,19 +388,19 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 			Result.TConnection.IsVisible = false;
 			Result.VConnection.IsVisible = false;
 			Result.Ridge.DisplayName = GetString("globalCaptionRidgeStudFloor");
-			string suffix = "Roof";
-			Result.WallFraming.PreviewResourceImage = suffix + Result.WallFraming.PreviewResourceImage;
-			Result.WindowFraming.PreviewResourceImage = suffix + Result.WindowFraming.PreviewResourceImage;
-			Result.DoorFraming.PreviewResourceImage = suffix + Result.DoorFraming.PreviewResourceImage;
-			Result.OpeningFraming.PreviewResourceImage = suffix + Result.OpeningFraming.PreviewResourceImage;
-			Result.LConnection.PreviewResourceImage = suffix + Result.LConnection.PreviewResourceImage;
-			Result.TConnection.PreviewResourceImage = suffix + Result.TConnection.PreviewResourceImage;
-			Result.FConnection.PreviewResourceImage = suffix + Result.FConnection.PreviewResourceImage;
-			Result.VConnection.PreviewResourceImage = suffix + Result.VConnection.PreviewResourceImage;
-			Result.Ridge.PreviewResourceImage = suffix + Result.Ridge.PreviewResourceImage;
-			Result.Nogging.PreviewResourceImage = suffix + Result.Nogging.PreviewResourceImage;
-			Result.Nogging2.PreviewResourceImage = suffix + Result.Nogging2.PreviewResourceImage;
-			Result.VerticalNogging.PreviewResourceImage = suffix + Result.VerticalNogging.PreviewResourceImage;
+			string prefix = "Roof";
+			Result.WallFraming.PreviewResourceImage = prefix + Result.WallFraming.PreviewResourceImage;
+			Result.WindowFraming.PreviewResourceImage = prefix + Result.WindowFraming.PreviewResourceImage;
+			Result.DoorFraming.PreviewResourceImage = prefix + Result.DoorFraming.PreviewResourceImage;
+			Result.OpeningFraming.PreviewResourceImage = prefix + Result.OpeningFraming.PreviewResourceImage;
+			Result.LConnection.PreviewResourceImage = prefix + Result.LConnection.PreviewResourceImage;
+			Result.TConnection.PreviewResourceImage = prefix + Result.TConnection.PreviewResourceImage;
+			Result.FConnection.PreviewResourceImage = prefix + Result.FConnection.PreviewResourceImage;
+			Result.VConnection.PreviewResourceImage = prefix + Result.VConnection.PreviewResourceImage;
+			Result.Ridge.PreviewResourceImage = prefix + Result.Ridge.PreviewResourceImage;
+			Result.Nogging.PreviewResourceImage = prefix + Result.Nogging.PreviewResourceImage;
+			Result.Nogging2.PreviewResourceImage = prefix + Result.Nogging2.PreviewResourceImage;
+			Result.VerticalNogging.PreviewResourceImage = prefix + Result.VerticalNogging.PreviewResourceImage;
 			Result.Brace.PreviewResourceImage = Result.Brace.PreviewResourceImage;
 			return Result;
 		}
@@ -572,35 +572,35 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 			{
 				// Any non-wall, non-roof host uses the Floor folder. For example, RoofFrame gives
 				// ...\Tree\Roof_Flooring\Ridge.png.
-				string suffix = "Floor";
+				string prefix = "Floor";
 				if (ft.Equals(FrameHostType.RoofFrame))
 				{
-					suffix = "Roof";
+					prefix = "Roof";
 				}
 
-				Result.CommonSettings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Common_Settings.png";
+				Result.CommonSettings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Common_Settings.png";
 				Result.CommonSettings.PreviewResourceImage = "FlooringWallFrame";
-				Result.WallFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Wall_Framing.png";
-				Result.WindowFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Window_Framing.png";
+				Result.WallFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Wall_Framing.png";
+				Result.WindowFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Window_Framing.png";
 				Result.WindowFraming.PreviewResourceImage = "LogOpeningFrame";
-				Result.DoorFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Door_Framing.png";
+				Result.DoorFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Door_Framing.png";
 				Result.DoorFraming.PreviewResourceImage = "LogOpeningFrame";
-				Result.OpeningFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Opening_Framing.png";
+				Result.OpeningFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Opening_Framing.png";
 				Result.OpeningFraming.PreviewResourceImage = "LogOpeningFrame";
-				Result.LConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\L_Connections.png";
-				Result.TConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\T_Connections.png";
-				Result.FConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Free_End_Connection.png";
-				Result.VConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\V_Connections.png";
-				Result.Ridge.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Ridge.png";
+				Result.LConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\L_Connections.png";
+				Result.TConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\T_Connections.png";
+				Result.FConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Free_End_Connection.png";
+				Result.VConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\V_Connections.png";
+				Result.Ridge.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Ridge.png";
 				Result.Nogging.PreviewResourceImage = "LogOpeningFrame";
 				// Both nogging nodes reuse the Common_Settings icon from the flooring folder.
-				Result.Nogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Common_Settings.png";
+				Result.Nogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Common_Settings.png";
 				Result.Nogging2.PreviewResourceImage = "LogOpeningFrame";
-				Result.Nogging2.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Common_Settings.png";
+				Result.Nogging2.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Common_Settings.png";
 				Result.VerticalNogging.PreviewResourceImage = "LogOpeningFrame";
-				Result.VerticalNogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\FLFlooring.png";
+				Result.VerticalNogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\FLFlooring.png";
 				Result.Nogging2.DisplayName = "Flooring";
-				Result.Brace.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Flooring\\Bracing.png";
+				Result.Brace.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Flooring\\Bracing.png";
 				Result.CommonSettings.PreviewResourceImage = "FlooringWallFrame";
 
 				Result.WallFraming.IsVisible = true;
@@ -620,9 +620,9 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 
 				// These three icons come from the plain host folders (FloorFrame or RoofFrame),
 				// not the _Flooring folders.
-				Result.VerAdditionalElements.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "Frame\\AddVer.png";
-				Result.HorAdditionalElements.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "Frame\\AddHor.png";
-				Result.CutOpenings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "Frame\\CutOpenings.png";
+				Result.VerAdditionalElements.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "Frame\\AddVer.png";
+				Result.HorAdditionalElements.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "Frame\\AddHor.png";
+				Result.CutOpenings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "Frame\\CutOpenings.png";
 			}
 
 			// These apply to every host type and override any visibility set earlier for these
@@ -689,28 +689,28 @@ namespace ValraDor.Revit.FramingExtensions4D.Forms
 			Result.VConnection.PreviewResourceImage = "BattenOpeningFrame";
 			if (!ft.Equals(FrameHostType.WallFrame))
 			{
-				string suffix = "Floor";
+				string prefix = "Floor";
 				if (ft.Equals(FrameHostType.RoofFrame))
 				{
-					suffix = "Roof";
+					prefix = "Roof";
 				}
 
-				Result.CommonSettings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Common_Settings.png";
-				Result.WallFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Wall_Framing.png";
-				Result.WindowFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Window_Framing.png";
-				Result.DoorFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Door_Framing.png";
-				Result.OpeningFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Opening_Framing.png";
-				Result.LConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\L_Connections.png";
-				Result.TConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\T_Connections.png";
-				Result.FConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Free_End_Connection.png";
-				Result.VConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\V_Connections.png";
-				Result.Ridge.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Ridge.png";
-				Result.Nogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Noging.png";
-				Result.Nogging2.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Noging.png";
+				Result.CommonSettings.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Common_Settings.png";
+				Result.WallFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Wall_Framing.png";
+				Result.WindowFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Window_Framing.png";
+				Result.DoorFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Door_Framing.png";
+				Result.OpeningFraming.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Opening_Framing.png";
+				Result.LConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\L_Connections.png";
+				Result.TConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\T_Connections.png";
+				Result.FConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Free_End_Connection.png";
+				Result.VConnection.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\V_Connections.png";
+				Result.Ridge.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Ridge.png";
+				Result.Nogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Noging.png";
+				Result.Nogging2.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Noging.png";
 				// Vertical nogging uses the plain FloorFrame or RoofFrame folder, not the _Batten
 				// folder.
-				Result.VerticalNogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "Frame\\ContinuousNoging.png";
-				Result.Brace.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + suffix + "_Batten\\Bracing.png";
+				Result.VerticalNogging.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "Frame\\ContinuousNoging.png";
+				Result.Brace.ResourceImage = "pack://application:,,,/ValraDor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + prefix + "_Batten\\Bracing.png";
 				Result.CommonSettings.PreviewResourceImage = "BattenWallFrame";
 				Result.Nogging.DisplayName = "Batten";
 				Result.LConnection.PreviewResourceImage = "BattenFreeEnd";
