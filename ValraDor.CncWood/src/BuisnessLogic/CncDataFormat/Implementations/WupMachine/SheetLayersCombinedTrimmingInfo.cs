@@ -115,8 +115,7 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                         layers.Layers.Add(layerTrimCurves.Layer);
                         layers.PanelingLayers.Add(layerTrimCurves.PanelingLayer);
                         // The stored curve is the copy projected onto the layer plane.
-                        var clone = curve.Clone();
-                        layers.TrimCurve = planeLayer.Project(clone);
+                        layers.TrimCurve = planeLayer.Project(curve.Clone());
                         trimCurves.Add(layers);
                     }
 

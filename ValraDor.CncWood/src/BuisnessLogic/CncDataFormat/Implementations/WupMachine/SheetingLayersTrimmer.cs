@@ -248,13 +248,11 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
 
                                     if (!roundEdgeHolesAdded)
                                     {
-                                        List<CurveAndLayers> trimCurveSetInner = trimCurveSet;
-
                                         var operationCode = innerSideLoopTrimsConfiguration.CommandCode;
                                         if (trimCurveSet.All(c => c.TrimCurve is Line && c.TrimCurve.ApproximateLength < combined.LayerConfiguration.RectangularHoleTrimOverrideSize))
                                             operationCode = combined.LayerConfiguration.RectangularHoleTrimOverrideSizeCommand;
 
-                                        operations2 = TrimInnerLoopCurves(combined.Configuration, frame, frame.BP, combined, trimCurveSetInner, innerSideLoopTrimsConfiguration, operationCode, combined.LayerConfiguration.OvelerlappingRoundHolesCommandType);
+                                        operations2 = TrimInnerLoopCurves(combined.Configuration, frame, frame.BP, combined, trimCurveSet, innerSideLoopTrimsConfiguration, operationCode, combined.LayerConfiguration.OvelerlappingRoundHolesCommandType);
                                     }
 
                                     if (!CollectionUtils.IsNullOrEmptyIList(operations2))
@@ -1112,11 +1110,9 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                         insertedPoints.Add(CurveUtils.GetEndPoint(curveAndLayer.TrimCurve, 0));
                     }
 
-                    var curveType = curveAndLayer.TrimCurve;
-
-                    if (curveType is Arc)
+                    if (curveAndLayer.TrimCurve is Arc)
                     {
-                        Arc curveArc = curveType as Arc;
+                        Arc curveArc = curveAndLayer.TrimCurve as Arc;
 
                         XYZ middlePoint =
                             curveAndLayer.TrimCurve.MiddlePoint();
