@@ -365,7 +365,7 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
             }
             return freeInternalEdges;
         }
-        private List<Curve> OrderContourCurves1(List<Curve> sideWithoutInnerCotourLoops, List<Curve> allSide, XYZ orderDir)
+        private List<Curve> OrderContourCurves(List<Curve> sideWithoutInnerCotourLoops, List<Curve> allSide, XYZ orderDir)
         {
             var ordered = allSide.Select(x=>x.Clone()).ToList();
             int count = ordered.Count;

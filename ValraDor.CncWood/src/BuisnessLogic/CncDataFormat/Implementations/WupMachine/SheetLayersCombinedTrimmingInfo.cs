@@ -111,12 +111,12 @@ namespace ValraDor.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachin
                     {
                         // Each entry starts out tied only to this layer and its paneling layer;
                         // more layers can be added to the lists later to combine cuts.
-                        var layers = new CurveAndLayers();
-                        layers.Layers.Add(layerTrimCurves.Layer);
-                        layers.PanelingLayers.Add(layerTrimCurves.PanelingLayer);
+                        var curveAndLayers = new CurveAndLayers();
+                        curveAndLayers.Layers.Add(layerTrimCurves.Layer);
+                        curveAndLayers.PanelingLayers.Add(layerTrimCurves.PanelingLayer);
                         // The stored curve is the copy projected onto the layer plane.
-                        layers.TrimCurve = planeLayer.Project(curve.Clone());
-                        trimCurves.Add(layers);
+                        curveAndLayers.TrimCurve = planeLayer.Project(curve.Clone());
+                        trimCurves.Add(curveAndLayers);
                     }
 
                     if (!trimCurves.IsNullOrEmptyIList())
