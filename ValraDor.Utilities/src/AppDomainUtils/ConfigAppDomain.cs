@@ -67,9 +67,7 @@ namespace ValraDor.Utilities.AppDomainUtils
 			try
 			{
 
-                var DataFolderPath = GetValue("Tallenex.Domain.DataFolderPath", "");
-
-                return DataFolderPath.ToString();
+                return GetValue("Tallenex.Domain.DataFolderPath", "").ToString();
             }
 			catch
 			{
